@@ -53,7 +53,7 @@ namespace Telravel.Example
             Console.WriteLine("Ids: " + string.Join(",", order.Ids ?? new int[0]));
             foreach (var field in bindingContext.ModelState)
                 foreach (var error in field.Value.Errors)
-                    Console.WriteLine("error in " + field.Key + ": " + (error.ErrorMessage + " " + error.Exception?.Message).Trim());
+                    Console.WriteLine("error in " + field.Key + ": " + error.ErrorMessage);
 
             Console.WriteLine(new UrlHelper(requestContext).FullQualifiedAddress("~/orders"));
             return 0;

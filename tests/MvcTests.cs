@@ -75,6 +75,7 @@ namespace Telravel.Tests
             Assert.Equal("https://other/x", url.FullQualifiedAddress("https://other/x"));
             Assert.Equal("http://host:8080/a", url.FullQualifiedAddress("/a"));
             Assert.Equal("http://host:8080/shop/a", url.FullQualifiedAddress("~/a"));
+            Assert.Equal("http://host:8080/shop/b", url.FullQualifiedAddress("b"));
         }
     }
 }

@@ -9,12 +9,13 @@ namespace Telravel.IO
 
         public FileType GetMimeType(string extension)
         {
-            RegistryKey key = GetExtensionKey(extension);
-
             // A missing key or a key without "Content Type" falls back to
             // application/octet-stream.
-            if (key != null && key.GetValue("Content Type") != null)
-                return new FileType(extension, key.GetValue("Content Type").ToString());
+            using (RegistryKey key = GetExtensionKey(extension))
+            {
+                if (key != null && key.GetValue("Content Type") != null)
+                    return new FileType(extension, key.GetValue("Content Type").ToString());
+            }
 
             return new FileType(extension, @"application/octet-stream");
         }

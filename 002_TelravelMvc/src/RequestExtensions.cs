@@ -13,19 +13,15 @@ namespace Telravel.Mvc
 
 			Uri locationUri = new Uri(relativeOrAbsolute, UriKind.RelativeOrAbsolute);
 
-			// Absolute inputs are returned unchanged; rooted ones go through VirtualPathUtility,
-			// so "~/x" gets the application path, and others are taken from the request's address.
+			// Absolute inputs are returned unchanged; relative ones go through VirtualPathUtility,
+			// so "~/x" gets the application path and "x" is taken from the request's path.
 			if (locationUri.IsAbsoluteUri)
 			{
 				return relativeOrAbsolute;
 			}
-			else if (VirtualPathUtility.IsAppRelative(relativeOrAbsolute) || VirtualPathUtility.IsAbsolute(relativeOrAbsolute))
-			{
-				return root + VirtualPathUtility.ToAbsolute(relativeOrAbsolute);
-			}
 			else
 			{
-				return new Uri(url, relativeOrAbsolute).AbsoluteUri;
+				return root + VirtualPathUtility.ToAbsolute(VirtualPathUtility.Combine(request.Path, relativeOrAbsolute));
 			}
 		}
 	}
